@@ -4,7 +4,7 @@ public class Checkpoints : MonoBehaviour
 {
     public GameManager GM;
 
-    void start()
+    void Start()
     {
         GM = GameObject.FindGameObjectWithTag("GM").GetComponent<GameManager>();
     }

@@ -5,7 +5,7 @@ public class DeadBehavior : MonoBehaviour
     public GameObject UI;
     public GameObject PanelDead;
 
-    void start()
+    void Start()
     {
         UI = GameObject.FindGameObjectWithTag("DeadText");
     }
