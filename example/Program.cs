@@ -11,15 +11,16 @@ SceneManager.LoadScene(0);
 Engine.Frame(0.02f);
 
 var menu = GameObject.Find("Menu");
-var controls = menu.GetComponent<swiitch>().controlList;
+var buttons = menu.GetComponent<swiitch>();
+var controls = buttons.controlList;
 menu.GetComponent<InputField>().text = "Alice";
 menu.GetComponent<data>().set();
 Console.WriteLine("ggj: the name field ends its edit, data.myName = " + data.myName);
-menu.GetComponent<swiitch>().Controls();
+buttons.Controls();
 Console.WriteLine("ggj: Controls shows the panel: " + controls.activeSelf);
-menu.GetComponent<swiitch>().ControlsBack();
+buttons.ControlsBack();
 Console.WriteLine("ggj: ControlsBack hides it: " + !controls.activeSelf);
-menu.GetComponent<swiitch>().Play();
+buttons.Play();
 Console.WriteLine("ggj: Play loads " + SceneManager.GetActiveScene().name);
 
 var crawl = GameObject.Find("Texte");
