@@ -26,7 +26,7 @@ public class Paralax : MonoBehaviour
         // widths minus 1 to keep tiling.
         if (distToMove > startPosition + length - 1.0f)
             {
-                Attendre(1.0f);
+                StartCoroutine(Attendre(1.0f));
                 startPosition += (length*2.0f - 1.0f);
             }
     }

@@ -69,6 +69,10 @@ public class LevelTests : Clean
         Touch(Player().gameObject, door);
         Assert.Equal(new[] { "LevelScene5", "compteur", "pause", "Dead" }, Scenes());
         Assert.Equal((2, 5), (data.lastVisited, data.newVisited));
+        door = Obj("Mur");
+        door.AddComponent<Wall7to8>();
+        Touch(Player().gameObject, door);
+        Assert.Equal((7, 8), (data.lastVisited, data.newVisited));
     }
 
     [Fact]
