@@ -50,7 +50,7 @@ public class cameraComportement : MonoBehaviour
         yield return new WaitForSeconds(1.5f);
         if (choix == 1)
         {
-            chute();
+            chuteMeteor();
         }
         else if (choix == 2)
         {
@@ -58,7 +58,7 @@ public class cameraComportement : MonoBehaviour
         }
         else if (choix == 3)
         {
-            chuteMeteor();
+            chute();
         }
         // Any outcome waits 3 more seconds, then returns to LevelScene1 with its overlay scenes.
         if (choix != 0)
@@ -71,7 +71,7 @@ public class cameraComportement : MonoBehaviour
         }
     }
 
-    void chute()
+    void chuteMeteor()
     {
         transform.position = new Vector3(-24.5f, 24.5f, -10);
     }
@@ -80,7 +80,7 @@ public class cameraComportement : MonoBehaviour
     {
         transform.position = new Vector3(15.1f, 24.8f, -10);
     }
-    void chuteMeteor()
+    void chute()
     {
         transform.position = new Vector3(-4.7f, 44.9f, -10);
     }
