@@ -6,7 +6,7 @@ using Xunit;
 public class LevelTests : Clean
 {
     [Fact]
-    public void J8_Player_WalksFlipsAndDashes()
+    public void Player_WalksFlipsAndDashes()
     {
         var perso = Player();
         Engine.Frame(0);
@@ -28,7 +28,7 @@ public class LevelTests : Clean
     }
 
     [Fact]
-    public void J8_Jumps_SecondOnlyAfterThePickup_NeverAThird_LandingRestores()
+    public void Jumps_SecondOnlyAfterThePickup_NeverAThird_LandingRestores()
     {
         var perso = Player();
         var sol = Obj("Sol", "Sol");
@@ -52,7 +52,7 @@ public class LevelTests : Clean
     }
 
     [Fact]
-    public void J8_Spawn_FollowsTheDoorTaken()
+    public void Spawn_FollowsTheDoorTaken()
     {
         data.lastVisited = 3;
         data.newVisited = 2;
@@ -62,7 +62,7 @@ public class LevelTests : Clean
     }
 
     [Fact]
-    public void J9_Door_LoadsTheLevelWithOverlays_AndRecordsTheVisit()
+    public void Door_LoadsTheLevelWithOverlays_AndRecordsTheVisit()
     {
         var door = Obj("Mur");
         door.AddComponent<Wall2to5>();
@@ -76,7 +76,7 @@ public class LevelTests : Clean
     }
 
     [Fact]
-    public void J10_Item_CountsPlaysFlagsAndSetsRespawn()
+    public void Item_CountsPlaysFlagsAndSetsRespawn()
     {
         data.newVisited = 4;
         var sound = Obj("SceauSound").AddComponent<AudioSource>();
@@ -93,7 +93,7 @@ public class LevelTests : Clean
     }
 
     [Fact]
-    public void J11_Star_PlaysSetsPieceAndGoes()
+    public void Star_PlaysSetsPieceAndGoes()
     {
         var sound = Obj("DoubleSound").AddComponent<AudioSource>();
         var star = Obj("Etoile");
@@ -106,7 +106,7 @@ public class LevelTests : Clean
     }
 
     [Fact]
-    public void J10_J11_Collected_AreRemovedAtStart()
+    public void Collected_AreRemovedAtStart()
     {
         data.cle = data.piece = true;
         Obj("Support").AddComponent<PieceBehavior>().item = Obj("cle");
@@ -117,7 +117,7 @@ public class LevelTests : Clean
     }
 
     [Fact]
-    public void J12_Checkpoint_StoresItsPoint_RRespawnsThere()
+    public void Checkpoint_StoresItsPoint_RRespawnsThere()
     {
         var gm = Obj("GM", "GM").AddComponent<GameManager>();
         var perso = Player();
@@ -135,7 +135,7 @@ public class LevelTests : Clean
     }
 
     [Fact]
-    public void J12_GameManager_FirstSurvivesLoads_CopiesDestroyThemselves()
+    public void GameManager_FirstSurvivesLoads_CopiesDestroyThemselves()
     {
         Obj("GM", "GM").AddComponent<GameManager>().lastCheck = new Vector2(1, 1);
         SceneManager.LoadScene("LevelScene2");
@@ -145,7 +145,7 @@ public class LevelTests : Clean
     }
 
     [Fact]
-    public void J13_Death_ShowsPanelFreezes_RespawnReloadsTheBackupLevel()
+    public void Death_ShowsPanelFreezes_RespawnReloadsTheBackupLevel()
     {
         var text = Obj("Texte", "DeadText");
         var panel = Obj("PanelDead");
@@ -177,7 +177,7 @@ public class LevelTests : Clean
     }
 
     [Fact]
-    public void J16_Exit_NeedsExactlyFiveCoins()
+    public void Exit_NeedsExactlyFiveCoins()
     {
         var exit = Obj("Sortie");
         exit.AddComponent<trigger>();
@@ -191,7 +191,7 @@ public class LevelTests : Clean
     }
 
     [Fact]
-    public void J18_Camera_FollowsTheCharacter()
+    public void Camera_FollowsTheCharacter()
     {
         var perso = Obj("Joueur");
         perso.transform.position = new Vector3(3, 2, 0);
@@ -202,7 +202,7 @@ public class LevelTests : Clean
     }
 
     [Fact]
-    public void J19_Parallax_MovesWithTheCamera_LeapsPastItsEnd()
+    public void Parallax_MovesWithTheCamera_LeapsPastItsEnd()
     {
         var camera = Obj("Camera");
         var layer = Obj("Fond");
@@ -222,7 +222,7 @@ public class LevelTests : Clean
     }
 
     [Fact]
-    public void J20_Decor_SpinsAboutZAndY()
+    public void Decor_SpinsAboutZAndY()
     {
         var wheel = Obj("Roue").AddComponent<autoRotate>();
         var propeller = Obj("Helice").AddComponent<autoRotate1>();

@@ -8,7 +8,7 @@ using Xunit;
 public class MenuTests : Clean
 {
     [Fact]
-    public void J1_Menu_ShowsAndHidesControls_PlayLoadsIntro_QuitQuits()
+    public void Menu_ShowsAndHidesControls_PlayLoadsIntro_QuitQuits()
     {
         var menu = Obj("Menu").AddComponent<swiitch>();
         menu.controlList = Obj("Controles");
@@ -31,7 +31,7 @@ public class MenuTests : Clean
     }
 
     [Fact]
-    public void J2_NameField_BecomesMyName()
+    public void NameField_BecomesMyName()
     {
         var menu = Obj("Menu").AddComponent<data>();
         menu.field = menu.gameObject.AddComponent<InputField>();
@@ -42,7 +42,7 @@ public class MenuTests : Clean
     }
 
     [Fact]
-    public void J3_Crawl_ShowsTheNameInCapitals_DriftsToZ_LoadsEspacePast44()
+    public void Crawl_ShowsTheNameInCapitals_DriftsToZ_LoadsEspacePast44()
     {
         data.myName = "Alice";
         SceneManager.LoadScene("intro");
@@ -60,7 +60,7 @@ public class MenuTests : Clean
     }
 
     [Fact]
-    public void J14_Escape_PausesThenResumes()
+    public void Escape_PausesThenResumes()
     {
         var menu = Obj("Pause").AddComponent<pause>();
         menu.menuA = Obj("A");
@@ -77,7 +77,7 @@ public class MenuTests : Clean
     }
 
     [Fact]
-    public void J15_Counter_ShowsCoins_SwapsAtFive()
+    public void Counter_ShowsCoins_SwapsAtFive()
     {
         var counter = Obj("Compteur").AddComponent<updateNb>();
         counter.myText = counter.gameObject.AddComponent<Text>();
@@ -95,7 +95,7 @@ public class MenuTests : Clean
     }
 
     [Fact]
-    public void J17_EndScreen_GreetsByName_RelLoadsGgjAlone()
+    public void EndScreen_GreetsByName_RelLoadsGgjAlone()
     {
         data.myName = "Alice";
         SceneManager.LoadScene("SampleScene");

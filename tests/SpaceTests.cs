@@ -5,7 +5,7 @@ using Xunit;
 public class SpaceTests : Clean
 {
     [Fact]
-    public void J4_Ship_FliesAndSteers_UntilAFallLocksIt()
+    public void Ship_FliesAndSteers_UntilAFallLocksIt()
     {
         var space = Ship();
         var body = space.spaceBody;
@@ -41,7 +41,7 @@ public class SpaceTests : Clean
     }
 
     [Fact]
-    public void J5_ControlWithoutFuel_DestroysMeteors()
+    public void ControlWithoutFuel_DestroysMeteors()
     {
         var space = Ship();
         var meteor = Meteor(space);
@@ -54,7 +54,7 @@ public class SpaceTests : Clean
     }
 
     [Fact]
-    public void J5_FuelIsPickedUp_AndMeteorsStayAtControl()
+    public void FuelIsPickedUp_AndMeteorsStayAtControl()
     {
         var space = Ship();
         Meteor(space);
@@ -74,7 +74,7 @@ public class SpaceTests : Clean
     [InlineData("meteor", false, -24.5f, 24.5f)]
     [InlineData("Chute", true, 15.1f, 24.8f)]
     [InlineData("Chute", false, -4.7f, 44.9f)]
-    public void J6_Camera_FollowsThenShowsTheWreckThenLoadsLevel1(string tag, bool controlWithoutFuel, float x, float y)
+    public void Camera_FollowsThenShowsTheWreckThenLoadsLevel1(string tag, bool controlWithoutFuel, float x, float y)
     {
         var space = Ship();
         var camera = Obj("Main Camera").AddComponent<cameraComportement>();
@@ -100,7 +100,7 @@ public class SpaceTests : Clean
     }
 
     [Fact]
-    public void J7_Edges_FollowTheShip_BottomLeavesAfterTheFall()
+    public void Edges_FollowTheShip_BottomLeavesAfterTheFall()
     {
         var space = Ship();
         var top = Obj("Haut").AddComponent<invisibleHaut>();
